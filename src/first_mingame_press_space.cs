@@ -17,7 +17,7 @@ public class first_mingame_press_space : MonoBehaviour
     [SerializeField] Image m2_mainbar;
     [SerializeField] GameObject bar;
     [SerializeField] GameObject eyes;
-    bool test_bool = false;
+    bool is_falling = false;
     int max_click = 0;
 
     [Header("start")]
@@ -87,11 +87,11 @@ public class first_mingame_press_space : MonoBehaviour
 
     void minigame_2()
     {
-        if(test_bool == false)
+        if(is_falling == false)
         {
             power += Time.deltaTime * m2_power_speed;
         }
-        if(test_bool == true)
+        if(is_falling == true)
         {
             power -= Time.deltaTime * m2_power_speed;
         }
@@ -161,12 +161,12 @@ public class first_mingame_press_space : MonoBehaviour
         // the bar to 0..1.
         if(power <= 0)
         {
-            test_bool = false;
+            is_falling = false;
         }
 
         if(power >= 100f)
         {
-            test_bool = true;
+            is_falling = true;
 
         }
 
