@@ -18,7 +18,7 @@ public class first_mingame_press_space : MonoBehaviour
     [SerializeField] GameObject bar;
     [SerializeField] GameObject eyes;
     bool is_falling = false;
-    int max_click = 0;
+    int hit_count = 0;
 
     [Header("start")]
     [SerializeField] bool minigame_1_start;
@@ -103,7 +103,7 @@ public class first_mingame_press_space : MonoBehaviour
             if(m2_mainbar.fillAmount >= 0.464 && m2_mainbar.fillAmount <= 0.536)
             {
                 Debug.Log(!eyes.activeSelf);
-                // Each hit toggles eyes, and only hits advance max_click. With eyes starting
+                // Each hit toggles eyes, and only hits advance hit_count. With eyes starting
                 // inactive, odd-numbered hits show them and even-numbered hits hide them and
                 // reveal the next image. So img_1 comes on the 2nd hit and img_6 on the 12th, and
                 // the 14th hit ends the scene. If eyes starts active, the parity flips and the
@@ -116,32 +116,32 @@ public class first_mingame_press_space : MonoBehaviour
                 else
                 { 
                     eyes.SetActive(false);
-                    if(max_click == 1)
+                    if(hit_count == 1)
                     {
                     img_1.SetActive(true);
 
                     }
-                    else if(max_click == 3)
+                    else if(hit_count == 3)
                     {
                         img_2.SetActive(true);
 
                     }
-                    else if(max_click == 5)
+                    else if(hit_count == 5)
                     {
                         img_3.SetActive(true);
 
                     }
-                    else if(max_click == 7)
+                    else if(hit_count == 7)
                     {
                         img_4.SetActive(true);
 
                     }
-                    else if(max_click == 9)
+                    else if(hit_count == 9)
                     {
                         img_5.SetActive(true);
 
                     }
-                    else if(max_click == 11)
+                    else if(hit_count == 11)
                     {
                         img_6.SetActive(true);
 
@@ -153,7 +153,7 @@ public class first_mingame_press_space : MonoBehaviour
                         end = true;
                     }
                 }
-            max_click++;
+            hit_count++;
             }
         }
 
